@@ -1,0 +1,34 @@
+using System.Windows;
+using System.Diagnostics;
+using System.Threading;
+using System.Globalization;
+using MyNetView;
+using MyNetView.Properties;
+using NLog;
+
+namespace MyNetView
+{
+    /// <summary>
+    /// Interaction logic for App.xaml
+    /// </summary>
+    public partial class App : Application
+    {
+        private static Logger logger = LogManager.GetCurrentClassLogger();
+
+        private void Application_Startup(object sender, StartupEventArgs e)
+        {
+            Thread t = System.Threading.Thread.CurrentThread;
+            CultureInfo ci = t.CurrentCulture;
+            Properties.Resources.Culture = ci;
+            logger.Info("CurrentCulture-Name" + ci.Name);
+            Process currentProcess = Process.GetCurrentProcess();
+            Process[] other = Process.GetProcessesByName(currentProcess.ProcessName);
+            if (other.Length > 1)
+            {
+                App.Current.Shutdown();
+            }
+
+        }
+
+    }
+}
