@@ -19,7 +19,7 @@ namespace MyNetView
         {
             Thread t = System.Threading.Thread.CurrentThread;
             CultureInfo ci = t.CurrentCulture;
-            Properties.Resources.Culture = ci;
+            global::MyNetView.Properties.Resources.Culture = ci;
             logger.Info("CurrentCulture-Name" + ci.Name);
             Process currentProcess = Process.GetCurrentProcess();
             Process[] other = Process.GetProcessesByName(currentProcess.ProcessName);

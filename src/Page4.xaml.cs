@@ -262,7 +262,7 @@ namespace MyNetView
             if (detail != null)
             {
                 DataTemplate template = this.StringTemplate;                
-                if (detail.DisplayType == NetworkInfo.ItemDetail.TypeDisplay.Link)
+                if (detail.DisplayType == NetworkInfo.ItemDetail.TypeDisplay.LINK)
                 {
                     template = this.LinkTemplate;
                 }

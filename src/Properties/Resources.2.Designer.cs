@@ -1,30 +1,5 @@
 namespace MyNetView.Properties {
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    internal class Resources {
-        private static global::System.Resources.ResourceManager resourceMan;
-        private static global::System.Globalization.CultureInfo resourceCulture;
-        internal Resources() {
-        }
-        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Resources.ResourceManager ResourceManager {
-            get {
-                if ((resourceMan == null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("MyNetView.Properties.Resources", typeof(Resources).Assembly);
-                    resourceMan = temp;
-                }
-                return resourceMan;
-            }
-        }
-        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Globalization.CultureInfo Culture {
-            get {
-                return resourceCulture;
-            }
-            set {
-                resourceCulture = value;
-            }
-        }
+    internal partial class Resources {
         internal static string About {
             get {
                 return ResourceManager.GetString("About", resourceCulture);
@@ -35,24 +10,9 @@ namespace MyNetView.Properties {
                 return ResourceManager.GetString("AboutVersion", resourceCulture);
             }
         }
-        internal static string btnCancel {
-            get {
-                return ResourceManager.GetString("btnCancel", resourceCulture);
-            }
-        }
-        internal static string btnClose {
-            get {
-                return ResourceManager.GetString("btnClose", resourceCulture);
-            }
-        }
         internal static string btnDiagnose {
             get {
                 return ResourceManager.GetString("btnDiagnose", resourceCulture);
-            }
-        }
-        internal static string btnExit {
-            get {
-                return ResourceManager.GetString("btnExit", resourceCulture);
             }
         }
         internal static string btnNext {
@@ -68,16 +28,6 @@ namespace MyNetView.Properties {
         internal static string btnPrint {
             get {
                 return ResourceManager.GetString("btnPrint", resourceCulture);
-            }
-        }
-        internal static string btnReportView {
-            get {
-                return ResourceManager.GetString("btnReportView", resourceCulture);
-            }
-        }
-        internal static string btnRescan {
-            get {
-                return ResourceManager.GetString("btnRescan", resourceCulture);
             }
         }
         internal static string btnUpdate {
@@ -525,21 +475,6 @@ namespace MyNetView.Properties {
                 return ResourceManager.GetString("DeviceAttributeWirelessSupportedRadioTypes", resourceCulture);
             }
         }
-        internal static string DownloadErrorExecuteUpdate {
-            get {
-                return ResourceManager.GetString("DownloadErrorExecuteUpdate", resourceCulture);
-            }
-        }
-        internal static string DownloadErrorExtracting {
-            get {
-                return ResourceManager.GetString("DownloadErrorExtracting", resourceCulture);
-            }
-        }
-        internal static string DownloadExtracting {
-            get {
-                return ResourceManager.GetString("DownloadExtracting", resourceCulture);
-            }
-        }
         internal static string EULA {
             get {
                 return ResourceManager.GetString("EULA", resourceCulture);
@@ -558,16 +493,6 @@ namespace MyNetView.Properties {
         internal static string FilePathLicense {
             get {
                 return ResourceManager.GetString("FilePathLicense", resourceCulture);
-            }
-        }
-        internal static string HeaderAbout {
-            get {
-                return ResourceManager.GetString("HeaderAbout", resourceCulture);
-            }
-        }
-        internal static string HeaderHelp {
-            get {
-                return ResourceManager.GetString("HeaderHelp", resourceCulture);
             }
         }
         internal static string HeaderReport {
@@ -745,31 +670,6 @@ namespace MyNetView.Properties {
                 return ResourceManager.GetString("Page3ProgressBar", resourceCulture);
             }
         }
-        internal static string Page4Connection {
-            get {
-                return ResourceManager.GetString("Page4Connection", resourceCulture);
-            }
-        }
-        internal static string Page4Detail {
-            get {
-                return ResourceManager.GetString("Page4Detail", resourceCulture);
-            }
-        }
-        internal static string Page4Header {
-            get {
-                return ResourceManager.GetString("Page4Header", resourceCulture);
-            }
-        }
-        internal static string Page4NetworkScan {
-            get {
-                return ResourceManager.GetString("Page4NetworkScan", resourceCulture);
-            }
-        }
-        internal static string Page4Notifications {
-            get {
-                return ResourceManager.GetString("Page4Notifications", resourceCulture);
-            }
-        }
         internal static string Page4NotificationsCritical {
             get {
                 return ResourceManager.GetString("Page4NotificationsCritical", resourceCulture);
@@ -778,16 +678,6 @@ namespace MyNetView.Properties {
         internal static string Page4NotificationsNonCritical {
             get {
                 return ResourceManager.GetString("Page4NotificationsNonCritical", resourceCulture);
-            }
-        }
-        internal static string Page4SubHeader {
-            get {
-                return ResourceManager.GetString("Page4SubHeader", resourceCulture);
-            }
-        }
-        internal static string Page4YourNetwork {
-            get {
-                return ResourceManager.GetString("Page4YourNetwork", resourceCulture);
             }
         }
         internal static string Page4YourNetworkD1C1 {
@@ -898,11 +788,6 @@ namespace MyNetView.Properties {
         internal static string UpdateSub {
             get {
                 return ResourceManager.GetString("UpdateSub", resourceCulture);
-            }
-        }
-        internal static string WindowsHeader {
-            get {
-                return ResourceManager.GetString("WindowsHeader", resourceCulture);
             }
         }
     }
