@@ -175,7 +175,7 @@ namespace MyNetView
                         AddDeviceItemDetail(di, categoryGeneral, Properties.Resources.DeviceAttributeModelDescription, item.ModelDescription);
                         AddDeviceItemDetail(di, categoryGeneral, Properties.Resources.DeviceAttributeModelRevision, item.ModelRevision);
                         AddDeviceItemDetail(di, categoryGeneral, Properties.Resources.DeviceAttributeModelSerialNumber, item.ModelSerialNumber, false);
-                        AddDeviceItemDetail(di, categoryGeneral, Properties.Resources.DeviceAttributeModelPresentationUrl, item.ModelPresentationUrl, ItemDetail.TypeDisplay.LINK, false);
+                        AddDeviceItemDetail(di, categoryGeneral, Properties.Resources.DeviceAttributeModelPresentationUrl, item.ModelPresentationUrl, IsLinkableDomain(item.ModelPresentationUrl) ? ItemDetail.TypeDisplay.LINK : ItemDetail.TypeDisplay.TEXT, false);
 
                         AddDeviceItemDetail(di, categoryConfig, Properties.Resources.DeviceAttributeLocation, item.Location);
                         AddDeviceItemDetail(di, categoryConfig, Properties.Resources.DeviceAttributeHardwareProcessorDescription, item.HardwareProcessorDescription);

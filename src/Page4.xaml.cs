@@ -142,6 +142,7 @@ namespace MyNetView
 
             //Show Notifications
             this.txtNotificationsCopy.Text = this.NetworkDataContext.NetworkNotifications;
+            this.txtYourNetworkCopy.Text = this.NetworkDataContext.YourNetwork;
             this.NotificationListBox.ItemsSource =
                this.NetworkDataContext.NotificationList;
 

@@ -20,9 +20,8 @@ namespace MyNetView
             bool isValid = false;
             try
             {
-                // Divides by 1,024,000, not 1,048,576, so the MB figures come out slightly higher
-                // than binary megabytes; 2,048,000,000 bytes counts as 2000 MB.
-                const ulong bytesInAMegaByte = 1024000;
+                // Binary megabytes: 2,097,152,000 bytes counts as 2000 MB.
+                const ulong bytesInAMegaByte = 1048576;
                 // A missing or non-numeric setting throws here and is caught below, so the check
                 // fails and reports false.
                 ulong minTotalMemoryMB = ulong.Parse(ConfigurationManager.AppSettings.Get("MinTotalMemoryMB"));

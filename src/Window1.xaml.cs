@@ -13,6 +13,7 @@ namespace MyNetView
         {
             InitializeComponent();
             this.ShowsNavigationUI = false;
+            this.Navigate(new Page1());
         }
     }
 }
