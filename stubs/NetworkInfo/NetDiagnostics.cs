@@ -175,21 +175,14 @@ namespace NetworkInfo
         }
 
         /// <summary>
-        /// The devices that the scan under way has found so far (raw), or those of the last result,
-        /// in the shape that SaveResult writes.
+        /// The devices that the scan under way has found so far, in the shape that SaveResult
+        /// writes. The program asks only for the raw list.
         /// </summary>
         public string GetDeviceListXml(bool raw)
         {
             List<Device> devices;
-            if (raw)
-            {
-                lock (_lock)
-                    devices = _scanDevices.ToList();
-            }
-            else
-            {
-                devices = GetDeviceList(null);
-            }
+            lock (_lock)
+                devices = _scanDevices.ToList();
             return ToXml(DateTime.Now, 0, null, new List<Notification>(), devices).ToString();
         }
 
