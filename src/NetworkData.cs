@@ -343,7 +343,7 @@ namespace MyNetView
             get
             {
                 string l = "";
-                List<Notification> nl = null;
+                List<Notification> nl = new List<Notification>();
                 try
                 {
                     nl = NetworkDiagnostics.GetNotificationList(SelectedNetwork, _launchDateTimeTicks);

@@ -28,9 +28,12 @@ namespace MyNetView.Tests
                 return Devices;
             }
 
+            /// <summary>
+            /// With no notifications given, fails as an engine that cannot list them.
+            /// </summary>
             public override List<Notification> GetNotificationList(Network network, long launchTicks)
             {
-                return Notifications;
+                return Notifications ?? throw new InvalidOperationException("no notification list");
             }
         }
 
@@ -167,6 +170,8 @@ namespace MyNetView.Tests
             Assert.Equal(string.Format(Resources.Page4NotificationsCritical, 2, 1), data.NetworkNotifications);
             engine.Notifications = new List<Notification> { medium };
             Assert.Equal(string.Format(Resources.Page4NotificationsNonCritical, 1), data.NetworkNotifications);
+            engine.Notifications = null;
+            Assert.Equal(string.Format(Resources.Page4NotificationsNonCritical, 0), data.NetworkNotifications);
         }
 
         [Fact]
