@@ -195,6 +195,7 @@ namespace MyNetView
         {
             if (this.isCopySelected)
             {
+                this.isCopySelected = false;
                 this.CopyDetailDataGridToClipboard();
             }
         }
