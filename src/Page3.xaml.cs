@@ -113,12 +113,14 @@ namespace MyNetView
             // Stopping the storyboard keeps Storyboard_Completed from building results and
             // navigating on after the user has left.
             _progressStoryBoard.Stop();
+            _timer.Stop();
             Navigate(new Page1(false));
         }
         private void Storyboard_Completed(object sender, EventArgs e)
         {
             // Reached only when the bar finishes its animation. The results are built before Page4
             // is created.
+            _timer.Stop();
             NetworkDataContext.BuildScanResults();
             Navigate(new Page4());
         }
