@@ -61,8 +61,7 @@ namespace MyNetView
 
         private void EULAHyperlink_RequestNavigate(object sender, RequestNavigateEventArgs e)
         {
-            // Passes the local file path from the file Uri. DisplayRTF undoes the %20 escaping of
-            // spaces.
+            // Passes the local file path from the file Uri. DisplayRTF undoes its escaping.
             DisplayRTF temp = new DisplayRTF(e.Uri.AbsolutePath);
             temp.ShowDialog();
 

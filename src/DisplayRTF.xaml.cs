@@ -19,9 +19,9 @@ namespace MyNetView
             lblHeaderWindow.Content = Properties.Resources.WindowsHeader;
             btnClose.Content = Properties.Resources.btnClose;
 
-            // The path arrives as Uri.AbsolutePath, which escapes spaces as %20. Only that escape
-            // is turned back; other escaped characters stay as they are.
-            _filePath = filePath.Replace("%20"," ");
+            // The path arrives as Uri.AbsolutePath, which escapes spaces, non-ASCII and other
+            // characters; all of them are turned back.
+            _filePath = Uri.UnescapeDataString(filePath);
         }
         private void recClose1_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
