@@ -286,15 +286,15 @@ namespace MyNetView
             AddDeviceItemDetail(deviceItemDetailList, categoryName, attributeName, attributeValue, ItemDetail.TypeDisplay.TEXT, titleCase);
         }
         /// <summary>
-        /// Empty or null values add no row. Otherwise the value is looked up as the resource
-        /// translatePrefix + value, for example "DeviceAttributeValueStatus" + "GOOD". If no such
-        /// resource exists, the raw value is kept.
+        /// Empty or null values add no row. With a translatePrefix, the value is looked up as the
+        /// resource translatePrefix + value, for example "DeviceAttributeValueStatus" + "GOOD". If
+        /// no such resource exists, the raw value is kept.
         /// </summary>
         private void AddDeviceItemDetail(List<ItemDetail> deviceItemDetailList, string categoryName, string attributeName, string attributeValue, ItemDetail.TypeDisplay displayType, bool titleCase, string translatePrefix)
         {
             if (!string.IsNullOrEmpty(attributeValue))
             {
-                if (!(string.IsNullOrEmpty(translatePrefix) && string.IsNullOrEmpty(attributeValue)))
+                if (!(string.IsNullOrEmpty(translatePrefix) || string.IsNullOrEmpty(attributeValue)))
                 {
                     var translatedValue = global::MyNetView.Properties.Resources.ResourceManager.GetString(translatePrefix + attributeValue);
                     if (!string.IsNullOrEmpty(translatedValue))
