@@ -79,21 +79,20 @@ namespace MyNetView
             {
                 try
                 {
-                    string NameOfIdentifierMessage = "BrowserMajorVersion";
+                    string browserVersionParameter = "BrowserMajorVersion";
                     // The browser's major version is passed to the template as the
                     // BrowserMajorVersion parameter, with no namespace.
-                    double IdentifierMessage = this.ReportWebBrowser.Version.Major;
-                    logger.Info(string.Format("{0}:{1}",NameOfIdentifierMessage,IdentifierMessage.ToString()));
-                    XsltArgumentList params1 = new XsltArgumentList();
-                    params1.AddParam(NameOfIdentifierMessage, "", IdentifierMessage);
-                    xslct.Transform(deviceXmlNav, params1, sw);
+                    double browserMajorVersion = this.ReportWebBrowser.Version.Major;
+                    logger.Info(string.Format("{0}:{1}",browserVersionParameter,browserMajorVersion.ToString()));
+                    XsltArgumentList xsltArguments = new XsltArgumentList();
+                    xsltArguments.AddParam(browserVersionParameter, "", browserMajorVersion);
+                    xslct.Transform(deviceXmlNav, xsltArguments, sw);
                 }
                 catch (Exception ex)
                 {
                     logger.ErrorException("Report Generate", ex);
                 }
-                string rout = sw.ToString();
-                this.ReportWebBrowser.DocumentText = rout;
+                this.ReportWebBrowser.DocumentText = sw.ToString();
                 this.ReportWebBrowser.Focus();
             }
         }
