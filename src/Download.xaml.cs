@@ -38,7 +38,7 @@ namespace MyNetView
             logger.ErrorException("FileUnzipFailed", ex);
         }
 
-        void updater_DownloadSucceeded(object sencer, EventArgs e)
+        void updater_DownloadSucceeded(object sender, EventArgs e)
         {
             this.lblProgressBar.Content = Properties.Resources.DownloadExtracting;
         }

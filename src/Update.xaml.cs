@@ -130,14 +130,14 @@ namespace MyNetView
                 lblHeader.Content = string.Format(Properties.Resources.UpdateHeader, Response.UpdateVersion);
 
                 // Navigate to the ReadMe link
-                string temp = Response.UpdateReadmeUrl;
+                string readmeUrl = Response.UpdateReadmeUrl;
                 // The release notes load only when a readme address is given. A bad address is
                 // logged and leaves the browser blank.
-                if (!string.IsNullOrEmpty(temp))
+                if (!string.IsNullOrEmpty(readmeUrl))
                 {
                     try
                     {
-                        UpdateWebBrowser.Navigate(new Uri(temp));
+                        UpdateWebBrowser.Navigate(new Uri(readmeUrl));
                     }
                     catch (Exception ex)
                     {
@@ -148,7 +148,7 @@ namespace MyNetView
             // Set to the right size
             Height = 230;
             Width = 565;
-            Margin = new Thickness(00, 0, 0, 0);
+            Margin = new Thickness(0, 0, 0, 0);
         }
     }
 }
