@@ -29,15 +29,15 @@ namespace MyNetView
             AssemblyName assemblyName = a.GetName();
             Version version = assemblyName.Version;
 
-            string temp = Path.GetDirectoryName(a.Location);
-            string tempPath = Properties.Resources.FilePathEULA;
+            string assemblyFolder = Path.GetDirectoryName(a.Location);
+            string filePath = Properties.Resources.FilePathEULA;
             // The resource path is appended directly to the assembly folder, so it must begin with
             // a path separator. Otherwise the Uri constructor throws because the result is not an
             // absolute path.
-            EULAHyperlink.NavigateUri = new Uri(temp + tempPath); // Required
+            EULAHyperlink.NavigateUri = new Uri(assemblyFolder + filePath); // Required
 
-            tempPath = Properties.Resources.FilePathLicense;
-            CopyrightHyperlink.NavigateUri = new Uri(temp + tempPath); // Required
+            filePath = Properties.Resources.FilePathLicense;
+            CopyrightHyperlink.NavigateUri = new Uri(assemblyFolder + filePath); // Required
 
             // The version comes from the running assembly's metadata, not from a resource string.
             lblAppVersion.Content = Properties.Resources.AboutVersion + " " + version;
@@ -62,15 +62,15 @@ namespace MyNetView
         private void EULAHyperlink_RequestNavigate(object sender, RequestNavigateEventArgs e)
         {
             // Passes the local file path from the file Uri. DisplayRTF undoes its escaping.
-            DisplayRTF temp = new DisplayRTF(e.Uri.AbsolutePath);
-            temp.ShowDialog();
+            DisplayRTF displayRTF = new DisplayRTF(e.Uri.AbsolutePath);
+            displayRTF.ShowDialog();
 
             e.Handled = true;
         }
         private void CopyrightHyperlink_RequestNavigate(object sender, RequestNavigateEventArgs e)
         {
-            DisplayRTF temp = new DisplayRTF(e.Uri.AbsolutePath);
-            temp.ShowDialog();
+            DisplayRTF displayRTF = new DisplayRTF(e.Uri.AbsolutePath);
+            displayRTF.ShowDialog();
 
             e.Handled = true;
         }

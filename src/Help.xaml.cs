@@ -64,12 +64,12 @@ namespace MyNetView
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
             Assembly asm = Assembly.GetExecutingAssembly();
-            string c = System.IO.Path.GetDirectoryName(asm.Location);
+            string assemblyFolder = System.IO.Path.GetDirectoryName(asm.Location);
             string filepath = Properties.Resources.FilePathHELP;
 
             // The resource path is appended straight to the folder, so it must begin with a path
             // separator for the Uri to be valid.
-            HelpWebBrowser.Navigate(new Uri(c + filepath));
+            HelpWebBrowser.Navigate(new Uri(assemblyFolder + filepath));
             HelpWebBrowser.Focus();
         }
 
