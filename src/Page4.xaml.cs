@@ -157,9 +157,9 @@ namespace MyNetView
         {
             try
             {
-                Process IE = new Process();
-                IE.StartInfo = new ProcessStartInfo(e.Uri.AbsoluteUri);
-                IE.Start();
+                Process browser = new Process();
+                browser.StartInfo = new ProcessStartInfo(e.Uri.AbsoluteUri);
+                browser.Start();
             }
             catch (Exception ex)
             {
@@ -223,7 +223,7 @@ namespace MyNetView
                     sb.Append("\t");
                     sb.AppendLine(element.Value);
                 }
-                Clipboard.SetData(DataFormats.Text, (Object)sb.ToString());
+                Clipboard.SetData(DataFormats.Text, sb.ToString());
             }
             catch (Exception ex)
             {
