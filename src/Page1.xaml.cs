@@ -123,20 +123,16 @@ namespace MyNetView
 
                 _updateCheckBackgroundWorker.RunWorkerCompleted += (s, args) =>
                 {
-                    object r = args.Result;
-                    if (r != null)
-                    {
-                        UpdateManager.UpdateResponse uRes = (UpdateManager.UpdateResponse)r;
+                    UpdateManager.UpdateResponse uRes = (UpdateManager.UpdateResponse)args.Result;
 
-                        //only open update window when there is update or there was a failure in getting the response
-                        if (uRes != null)
-                            if (uRes.IsUpdateAvailable || uRes.Status == 500)
-                            {
-                                Update u = new Update();
-                                u.Response = uRes;
-                                u.ShowDialog();
-                            }
-                    }
+                    //only open update window when there is update or there was a failure in getting the response
+                    if (uRes != null)
+                        if (uRes.IsUpdateAvailable || uRes.Status == UpdateManager.UpdateResponseStatus.Failure)
+                        {
+                            Update u = new Update();
+                            u.Response = uRes;
+                            u.ShowDialog();
+                        }
                 };
 
                 _updateCheckBackgroundWorker.RunWorkerAsync();

@@ -30,7 +30,7 @@ namespace MyNetView.Tests
             {
                 File.Delete(manifest);
             }
-            Assert.Equal(500, Settings.Run(CheckForUpdate, "Updater_ServiceUrl", url).Item1);
+            Assert.Equal(UpdateResponseStatus.Failure, Settings.Run(CheckForUpdate, "Updater_ServiceUrl", url).Item1);
         }
     }
 }
