@@ -2,7 +2,6 @@ using System.Windows;
 using System.Diagnostics;
 using System.Threading;
 using System.Globalization;
-using MyNetView;
 using MyNetView.Properties;
 using NLog;
 
@@ -17,8 +16,7 @@ namespace MyNetView
 
         private void Application_Startup(object sender, StartupEventArgs e)
         {
-            Thread t = System.Threading.Thread.CurrentThread;
-            CultureInfo ci = t.CurrentCulture;
+            CultureInfo ci = Thread.CurrentThread.CurrentCulture;
             global::MyNetView.Properties.Resources.Culture = ci;
             logger.Info("CurrentCulture-Name" + ci.Name);
             Process currentProcess = Process.GetCurrentProcess();
