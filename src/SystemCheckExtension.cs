@@ -48,10 +48,7 @@ namespace MyNetView
         /// <returns></returns>
         public static Version GetEXEVersion()
         {
-            Assembly asm = Assembly.GetExecutingAssembly();
-            AssemblyName an = asm.GetName();
-            Version ver = an.Version;
-            return ver;
+            return Assembly.GetExecutingAssembly().GetName().Version;
         }
 
         /// <summary>
