@@ -67,12 +67,12 @@ namespace MyNetView
                 // Each notification gets an image path built from its severity level, e.g.
                 // CRITICAL_OR_HIGH maps to NotifyLevelCRITICAL_OR_HIGH.png. An image file must
                 // exist for every level name.
-                var l = NetworkDiagnostics.GetNotificationList(SelectedNetwork, _launchDateTimeTicks);
-                foreach (var item in l)
+                var notifications = NetworkDiagnostics.GetNotificationList(SelectedNetwork, _launchDateTimeTicks);
+                foreach (var item in notifications)
                 {
                     item.NotificationGraphic = string.Format("/MyNetView;component/Images/NotifyLevel{0}.png", item.SeverityLevel.ToString());
                 }
-                return new BindingList<Notification>(l);
+                return new BindingList<Notification>(notifications);
             }
         }
 
@@ -129,18 +129,16 @@ namespace MyNetView
         {
             get
             {
-                BindingList<Device> l = null;
-
                 NetworkDiagnostics.LogGetDeviceList();
-                l = new BindingList<Device>(NetworkDiagnostics.GetDeviceList(SelectedNetwork));
+                BindingList<Device> devices = new BindingList<Device>(NetworkDiagnostics.GetDeviceList(SelectedNetwork));
 
-                if (l.Count > 0)
+                if (devices.Count > 0)
                 {
                     // Each device is processed on its own, so the loop direction does not change
                     // the result.
-                    for (int ii = l.Count - 1; ii >= 0; ii--)
+                    for (int ii = devices.Count - 1; ii >= 0; ii--)
                     {
-                        var item = l[ii];
+                        var item = devices[ii];
                         item.DeviceGraphic = string.Format("/MyNetView;component/Images/Device{0}.png", item.Type);
                         item.ConnectionGraphic = string.Format("/MyNetView;component/Images/Connection{0}.png", item.ConnectionType);
                         if (item.ConnectionType == "WIRELESS")
@@ -216,7 +214,7 @@ namespace MyNetView
                         item.DeviceItemDetailList = di;
                     }
                 }
-                return l;
+                return devices;
             }
         }
 
@@ -342,34 +340,34 @@ namespace MyNetView
         {
             get
             {
-                string l = "";
-                List<Notification> nl = new List<Notification>();
+                string summary = "";
+                List<Notification> notifications = new List<Notification>();
                 try
                 {
-                    nl = NetworkDiagnostics.GetNotificationList(SelectedNetwork, _launchDateTimeTicks);
+                    notifications = NetworkDiagnostics.GetNotificationList(SelectedNetwork, _launchDateTimeTicks);
                 }
                 catch (Exception ex)
                 {
                     logger.ErrorException("GetNotificationList", ex);
                 }
-                var nlc = nl.Where(n => n.SeverityLevel == Notification.Level.CRITICAL_OR_HIGH);
-                int nlcCount = 0;
+                var criticalNotifications = notifications.Where(n => n.SeverityLevel == Notification.Level.CRITICAL_OR_HIGH);
+                int criticalCount = 0;
                 try
                 {
-                    nlcCount = nlc.Count();
+                    criticalCount = criticalNotifications.Count();
                 }
                 catch
                 {
                 }
-                if (nlcCount > 0)
+                if (criticalCount > 0)
                 {
-                    l = string.Format(MyNetView.Properties.Resources.Page4NotificationsCritical, nl.Count.ToString(CultureInfo.CurrentCulture), nlcCount.ToString(CultureInfo.CurrentCulture));
+                    summary = string.Format(MyNetView.Properties.Resources.Page4NotificationsCritical, notifications.Count.ToString(CultureInfo.CurrentCulture), criticalCount.ToString(CultureInfo.CurrentCulture));
                 }
                 else
                 {
-                    l = string.Format(MyNetView.Properties.Resources.Page4NotificationsNonCritical, nl.Count.ToString(CultureInfo.CurrentCulture));
+                    summary = string.Format(MyNetView.Properties.Resources.Page4NotificationsNonCritical, notifications.Count.ToString(CultureInfo.CurrentCulture));
                 }
-                return l;
+                return summary;
             }
         }
 
@@ -382,9 +380,9 @@ namespace MyNetView
         {
             get
             {
-                var dl = NetworkDiagnostics.GetDeviceList(SelectedNetwork);
-                var ndl = dl.Where(dl2 => dl2.Type != "INTERNET");
-                int ndlCount = ndl.Count();
+                var devices = NetworkDiagnostics.GetDeviceList(SelectedNetwork);
+                var networkDevices = devices.Where(d => d.Type != "INTERNET");
+                int networkDeviceCount = networkDevices.Count();
                 List<string> computerTypeList = new List<string>();
                 computerTypeList.Add("COMPUTER");
                 computerTypeList.Add("WORKSTATION");
@@ -392,38 +390,38 @@ namespace MyNetView
                 computerTypeList.Add("SERVER");
                 // Computers are counted over the full list. The INTERNET entry is not in the
                 // computer types, so it never adds to this count.
-                var sndl = dl.Where(dl2 => computerTypeList.Contains(dl2.Type));
-                int sndlCount = sndl.Count();
-                string t = "";
+                var computers = devices.Where(d => computerTypeList.Contains(d.Type));
+                int computerCount = computers.Count();
+                string template = "";
                 string networkName = "";
                 if (SelectedNetwork == null)
                 {
-                    t = global::MyNetView.Properties.Resources.Page4YourNetworkNoNetwork;
+                    template = global::MyNetView.Properties.Resources.Page4YourNetworkNoNetwork;
                 }
                 else
                 {
                     networkName = SelectedNetwork.DisplayName;
-                    if (ndlCount == 1)
+                    if (networkDeviceCount == 1)
                     {
-                        if (sndlCount == 1)
+                        if (computerCount == 1)
                         {
-                            t = global::MyNetView.Properties.Resources.Page4YourNetworkD1C1;
+                            template = global::MyNetView.Properties.Resources.Page4YourNetworkD1C1;
                         }
                         else
                         {
-                            t = global::MyNetView.Properties.Resources.Page4YourNetworkD1CX;
+                            template = global::MyNetView.Properties.Resources.Page4YourNetworkD1CX;
                         }
                     }
-                    else if (sndlCount == 1)
+                    else if (computerCount == 1)
                     {
-                        t = global::MyNetView.Properties.Resources.Page4YourNetworkDXC1;
+                        template = global::MyNetView.Properties.Resources.Page4YourNetworkDXC1;
                     }
                     else
                     {
-                        t = global::MyNetView.Properties.Resources.Page4YourNetworkDXCX;
+                        template = global::MyNetView.Properties.Resources.Page4YourNetworkDXCX;
                     }
                 }
-                return string.Format(t, ndlCount.ToString(CultureInfo.CurrentCulture), sndlCount.ToString(CultureInfo.CurrentCulture), networkName);
+                return string.Format(template, networkDeviceCount.ToString(CultureInfo.CurrentCulture), computerCount.ToString(CultureInfo.CurrentCulture), networkName);
             }
         }
     }
